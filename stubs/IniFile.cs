@@ -9,18 +9,17 @@ namespace BLSoft {
     public class IniFile {
         private readonly string path;
         private readonly FileIniDataParser parser = new FileIniDataParser();
+        private readonly IniData data;
 
+        // The file is parsed once here; each WriteValue saves it whole.
         public IniFile(string path) {
             this.path = path;
-        }
-
-        private IniData Load() {
-            return File.Exists(path) ? parser.ReadFile(path, Encoding.UTF8) : new IniData();
+            data = File.Exists(path) ? parser.ReadFile(path, Encoding.UTF8) : new IniData();
         }
 
         // A missing file, section or key gives the fallback.
         public string ReadValue(string section, string key, string fallback) {
-            return Load()[section]?[key] ?? fallback;
+            return data[section]?[key] ?? fallback;
         }
 
         // Text that doesn't parse as the fallback's type gives the fallback too.
@@ -34,7 +33,6 @@ namespace BLSoft {
 
         // Sets the key and saves the file, creating the file or the section when missing.
         public void WriteValue(string section, string key, string value) {
-            var data = Load();
             data.Sections.AddSection(section);
             data[section][key] = value;
             parser.WriteFile(path, data, Encoding.UTF8);
