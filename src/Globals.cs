@@ -132,39 +132,39 @@ namespace dummyReader {
                 WritePreferences();
                 return;
             }
-            var directory = new IniFile(settingsINI);
+            var iniFile = new IniFile(settingsINI);
             // Each read passes the current value as the fallback, so a missing key keeps the
             // default instead of clearing it.
-            MySQLServer = directory.ReadValue("MySQL", "Server", MySQLServer);
-            MySQLUserid = directory.ReadValue("MySQL", "Userid", MySQLUserid);
-            MySQLPassword = directory.ReadValue("MySQL", "Password", MySQLPassword);
+            MySQLServer = iniFile.ReadValue("MySQL", "Server", MySQLServer);
+            MySQLUserid = iniFile.ReadValue("MySQL", "Userid", MySQLUserid);
+            MySQLPassword = iniFile.ReadValue("MySQL", "Password", MySQLPassword);
             // Port, read interval, enabled and year go through typed overloads of ReadValue; the
             // current value picks the overload and is also the fallback.
-            MySQLPort = directory.ReadValue("MySQL", "Port", MySQLPort);
-            DatabaseName = directory.ReadValue("MySQL", "Database", DatabaseName);
-            flowURL = directory.ReadValue("Flow", "URL", flowURL);
-            contentGroup = directory.ReadValue("Flow", "Content Group", contentGroup);
-            clockInterval = directory.ReadValue("Datafeed", "Read Interval", clockInterval);
-            enabled = directory.ReadValue("Datafeed", "Enabled", enabled);
-            year = directory.ReadValue("Datafeed", "Year", year);
-            location = directory.ReadValue("Datafeed", "Location", location);
+            MySQLPort = iniFile.ReadValue("MySQL", "Port", MySQLPort);
+            DatabaseName = iniFile.ReadValue("MySQL", "Database", DatabaseName);
+            flowURL = iniFile.ReadValue("Flow", "URL", flowURL);
+            contentGroup = iniFile.ReadValue("Flow", "Content Group", contentGroup);
+            clockInterval = iniFile.ReadValue("Datafeed", "Read Interval", clockInterval);
+            enabled = iniFile.ReadValue("Datafeed", "Enabled", enabled);
+            year = iniFile.ReadValue("Datafeed", "Year", year);
+            location = iniFile.ReadValue("Datafeed", "Location", location);
         }
 
         public static void WritePreferences() {
             // Writes every key each time, using the same section and key names as ReadPreferences
             // so a saved file reads back unchanged.
-            var directory = new IniFile(settingsINI);
-            directory.WriteValue("MySQL", "Server", MySQLServer);
-            directory.WriteValue("MySQL", "Userid", MySQLUserid);
-            directory.WriteValue("MySQL", "Password", MySQLPassword);
-            directory.WriteValue("MySQL", "Port", MySQLPort);
-            directory.WriteValue("MySQL", "Database", DatabaseName);
-            directory.WriteValue("Flow", "URL", flowURL);
-            directory.WriteValue("Flow", "Content Group", contentGroup);
-            directory.WriteValue("Datafeed", "Read Interval", clockInterval);
-            directory.WriteValue("Datafeed", "Enabled", enabled);
-            directory.WriteValue("Datafeed", "Year", year);
-            directory.WriteValue("Datafeed", "Location", location);
+            var iniFile = new IniFile(settingsINI);
+            iniFile.WriteValue("MySQL", "Server", MySQLServer);
+            iniFile.WriteValue("MySQL", "Userid", MySQLUserid);
+            iniFile.WriteValue("MySQL", "Password", MySQLPassword);
+            iniFile.WriteValue("MySQL", "Port", MySQLPort);
+            iniFile.WriteValue("MySQL", "Database", DatabaseName);
+            iniFile.WriteValue("Flow", "URL", flowURL);
+            iniFile.WriteValue("Flow", "Content Group", contentGroup);
+            iniFile.WriteValue("Datafeed", "Read Interval", clockInterval);
+            iniFile.WriteValue("Datafeed", "Enabled", enabled);
+            iniFile.WriteValue("Datafeed", "Year", year);
+            iniFile.WriteValue("Datafeed", "Location", location);
         }
 
     }
